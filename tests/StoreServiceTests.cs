@@ -1,4 +1,5 @@
 using BLL.Requests;
+using Microsoft.EntityFrameworkCore;
 
 namespace StoreDirectory.Tests;
 
@@ -112,6 +113,17 @@ public class StoreServiceTests : DatabaseTest
 
         Assert.True((await Stores.DeleteBranchStore(id)).IsSuccess);
         Assert.Empty((await Stores.GetBranchStores()).Data);
+    }
+
+    [Fact]
+    public async Task DeletingABranchKeepsItsStoresEvenWhenNotLoaded()
+    {
+        await Stores.CreateBranchStore(new CreateBranchStoreRequest { Name = "Chuỗi Cà Phê" });
+        AddStore("Cà Phê Sữa", "ben-nghe", idBranchStore: Db.BranchStores.Single().Id);
+        Db.ChangeTracker.Clear();
+
+        Assert.True((await Stores.DeleteBranchStore(Db.BranchStores.Single().Id)).IsSuccess);
+        Assert.Null(Db.Stores.AsNoTracking().Single().IdBranchStore);
     }
 
     [Fact]

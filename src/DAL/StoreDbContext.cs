@@ -33,6 +33,12 @@ public class StoreDbContext : DbContext
         modelBuilder.Entity<Store>().HasOne<ConsumpType>().WithMany().HasForeignKey(x => x.IdConsumpType);
         modelBuilder.Entity<CategoryProduct>().HasOne<Store>().WithMany().HasForeignKey(x => x.IdStore);
         modelBuilder.Entity<Product>().HasOne<CategoryProduct>().WithMany().HasForeignKey(x => x.IdCategoryProduct);
+        // Every Id* column is optional: deleting a row clears it in the rows that name it, whether
+        // or not this context has loaded them.
+        foreach (var foreignKey in modelBuilder.Model.GetEntityTypes().SelectMany(x => x.GetForeignKeys()))
+        {
+            foreignKey.DeleteBehavior = DeleteBehavior.SetNull;
+        }
 
         modelBuilder.Entity<City>().HasData(
             new City { Id = "ho-chi-minh", Name = "Thành phố Hồ Chí Minh" },
