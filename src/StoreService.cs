@@ -132,7 +132,7 @@ namespace BLL.Services.Implementations
                 // The search-text filter runs last, after the consumption type, district and deal
                 // filters have already narrowed the list, so the text comparison only touches
                 // stores that passed them.
-                if (!(String.IsNullOrEmpty(searchStoreRequest.SearchText) && String.IsNullOrWhiteSpace(searchStoreRequest.SearchText)))
+                if (!(String.IsNullOrEmpty(searchStoreRequest.SearchText) || String.IsNullOrWhiteSpace(searchStoreRequest.SearchText)))
                 {
                     // Both sides are lower-cased and stripped of diacritics before the substring
                     // test, so the match ignores case and accents: a store named "Cà Phê Sữa" and
