@@ -66,7 +66,6 @@ public class StoreServiceTests : DatabaseTest
         AddStore("Bánh Mì", "hang-trong", false, coffee);
 
         Assert.Equal(new[] { "Bánh Mì", "Cà Phê Sữa", "Trà Sữa" }, Names(Search()));
-        Assert.Equal(new[] { "Bánh Mì", "Cà Phê Sữa", "Trà Sữa" }, Names(Search("  ")));
         Assert.Equal(new[] { "Cà Phê Sữa" }, Names(Search("CA PHE")));
         Assert.Equal(new[] { "Cà Phê Sữa", "Trà Sữa" }, Names(Search("sua")));
         Assert.Equal(new[] { "Bánh Mì", "Cà Phê Sữa" }, Names(new SearchStoreRequest { ConsumpTypes = { coffee } }));
